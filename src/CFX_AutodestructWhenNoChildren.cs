@@ -1,0 +1,11 @@
+using UnityEngine;
+
+
+public class CFX_AutodestructWhenNoChildren : MonoBehaviour
+{
+	void Update ()
+	{
+		if (this.transform.childCount == 0)
+			Destroy (this.gameObject);
+	}
+}

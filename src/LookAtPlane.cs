@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class LookAtPlane : MonoBehaviour {
+
+	public Transform heli;
+	
+	void Update () {
+		transform.LookAt (heli.position);
+	}
+}

@@ -1,0 +1,12 @@
+/*
+ * Declares a component with no fields or behaviour of its own.
+ */
+using UnityEngine;
+
+public class SendMailClass : MonoBehaviour 
+{
+
+
+
+
+}
