@@ -1007,7 +1007,7 @@ public class GameManager : MonoBehaviour
         ASCSDKInterface.Instance.ShowVideo();
         ASCSDKInterface.Instance.OnVideoCallBack = status =>
         {
-            if (status == CallBackStatus.Success) //视频播放成功
+            if (status == CallBackStatus.SUCCEED) //视频播放成功
             {
                 Buttonsargs("WatchVideo");
             }
@@ -1502,7 +1502,7 @@ public class GameManager : MonoBehaviour
         //播放视频，会有视频播放结果的回调
         ASCSDKInterface.Instance.OnVideoCallBack = status =>
         {
-            if (status == CallBackStatus.Success) //视频播放成功
+            if (status == CallBackStatus.SUCCEED) //视频播放成功
             {
                 CashDoublerPaanaal();
             }
@@ -1545,7 +1545,7 @@ public class GameManager : MonoBehaviour
         ASCSDKInterface.Instance.ShowVideo();
         ASCSDKInterface.Instance.OnVideoCallBack = status =>
         {
-            if (status == CallBackStatus.Success) //视频播放成功
+            if (status == CallBackStatus.SUCCEED) //视频播放成功
             {
                 SkipPaanaal();
             }

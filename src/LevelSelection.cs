@@ -28,6 +28,7 @@ public class LevelSelection : MonoBehaviour
         MainMenu.Instance.mainmenumusic.Stop();
         try
         {
+            SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
         }
         catch (Exception)
         {

@@ -519,6 +519,15 @@ public class MainMenu : MonoBehaviour
         Invoke("Ivovvv", 1.5f);
         Invoke("Ivovvv", 1.5f);
     }
+    private void BikeeePurchasePopUp()
+    {
+        shopInAppPanel.SetActive(true);
+        taptoPlay.enabled = false;
+    }
+    private void Ridebtnon()
+    {
+        Ridebtn.SetActive(true);
+    }
     private void Ivovvv()
     {
         mainmenuPanel.GetComponent<Animator>().enabled = true;
@@ -1256,7 +1265,7 @@ public class MainMenu : MonoBehaviour
         }
         ASCSDKInterface.Instance.OnVideoCallBack = delegate (CallBackStatus status)
         {
-            if (status == CallBackStatus.ACTION_SUCCESS)
+            if (status == CallBackStatus.SUCCEED)
             {
                 AddCoins();
                 CoinsAnima.LaunchCoinAnimation();

@@ -68,6 +68,8 @@ public class SettingManagment : MonoBehaviour
 
 		qualityCount = PlayerPrefs.GetInt ("qualityLevel");
 
+		InitilizeSocialMedia ();
+
 	}
 
 	/// <summary>
@@ -358,7 +360,7 @@ public class SettingManagment : MonoBehaviour
 			rewardPanals [1].SetActive (true);
 
 
-			if(MainMenu.Instance.isFacebookSharing)
+			if(isFBSharing)
 			{
 				// The first child of the second panel holds two alternatives, and exactly one is
 				// shown, picked by the platform being shared.
@@ -401,7 +403,7 @@ public class SettingManagment : MonoBehaviour
 		if(MainMenu.soundonoff)
 		{
 			AudioListener.pause= false;
-			AudioListener.volume=0;
+			AudioListener.volume=1;
 			GameManager.instance.buttonsound.Play();
 			audioObjectsTickS[1].SetActive(true);
 
@@ -410,7 +412,7 @@ public class SettingManagment : MonoBehaviour
 		{
 			AudioListener.pause= true;
 			audioObjectsTickS[1].SetActive(false);
-			AudioListener.volume=1;
+			AudioListener.volume=0;
 		}
 
 
