@@ -52,7 +52,7 @@ public static class Program
         while (!BodyTrigger.finish && !EngineHost.QuitRequested)
         {
             // The engine's solver would move the bike; here it rolls on at 12 m/s while the throttle is held.
-            bike.transform.position += Vector3.right * 12f * Time.deltaTime;
+            bike.transform.position += Vector3.right * 30f * Time.deltaTime;
             float travelled = bike.transform.position.x - start;
             if (reached < 1 && travelled >= Scenes.CheckpointX[0])
             {

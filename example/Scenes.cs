@@ -18,8 +18,8 @@ public static class Scenes
 {
     public const int Levels = 30, Bikes = 4;
     /// <summary>Where the level's checkpoints and finish lie along x, from its start point.</summary>
-    public static readonly float[] CheckpointX = { 40, 80, 120, 160, 200 };
-    public const float FinishX = 240;
+    public static readonly float[] CheckpointX = { 100, 200, 300, 400, 500 };
+    public const float FinishX = 650;
 
     public static void Register()
     {
@@ -353,6 +353,7 @@ public static class Scenes
         gm.tutorialScreen = tutorial;
         var tutorialObjects = Child(canvas, "TutorialObjects");
         With<Animator>(tutorialObjects);
+        tutorialObjects.AddComponent<HideGameObjectAnimation>();
         gm.objects = Enumerable.Range(0, 2).Select(i => Child(tutorialObjects, "tutorial" + i)).ToArray();
         gm.blackImage = Child(canvas, "blackImage");
         With<Animator>(gm.blackImage);

@@ -157,6 +157,11 @@ namespace UnityEngine
         public static void Frame(float dt = 1f / 60f)
         {
             frame++;
+            foreach (var op in loads.ToList())
+            {
+                op.progress = Math.Min(0.9f, op.progress + 0.3f);
+                if (op.progress >= 0.9f && op.allowSceneActivation) { loads.Remove(op); op.progress = 1f; op.isDone = true; pendingScene = (SceneEntry)op.target; }
+            }
             Time.unscaledDeltaTime = dt;
             Time.deltaTime = dt * Time.timeScale;
             Time.smoothDeltaTime = Time.deltaTime;
@@ -181,11 +186,6 @@ namespace UnityEngine
             RunCoroutines(true);
             Input.EndFrame();
             foreach (var p in destroyQueue.Where(p => p.due <= Time.time).ToList()) { destroyQueue.Remove(p); DestroyNow(p.obj); }
-            foreach (var op in loads.ToList())
-            {
-                op.progress = Math.Min(0.9f, op.progress + 0.3f);
-                if (op.progress >= 0.9f && op.allowSceneActivation) { loads.Remove(op); op.progress = 1f; op.isDone = true; pendingScene = (SceneEntry)op.target; }
-            }
             if (pendingScene != null) { var s = pendingScene; pendingScene = null; DoLoad(s); }
         }
 
