@@ -56,6 +56,13 @@ public abstract class GameTest : IDisposable
         return GameManager.instance;
     }
 
+    protected static Collider Rider() => GameManager.instance.playerBike.GetComponentInChildren<BodyTrigger>().GetComponent<Collider>();
+    protected static Transform Level() => GameObject.FindGameObjectWithTag("Complete").transform.parent;
+    protected static GameObject CheckpointObject(int cp) => Level().GetChild(0).GetChild(cp - 1).gameObject;
+    protected static void ReachCheckpoint(int cp) => EngineHost.Trigger(CheckpointObject(cp), Rider());
+    protected static void ReachFinish() => EngineHost.Trigger(Rider().gameObject, Level().Find("Finish").GetComponent<Collider>());
+    protected static void Crash() => EngineHost.Collide(Rider().gameObject, Level().Find("Ground").GetComponent<Collider>());
+
     protected static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
     protected static GameObject Make(string name, string tag = "Untagged")
     {

@@ -71,7 +71,17 @@ namespace UnityEngine
         /// <summary>The phone's shared storage; persistentDataPath lies four folders under it.</summary>
         public static string StorageRoot = Path.Combine(Path.GetTempPath(), "bike-storage");
         public static readonly List<string> OpenedUrls = new List<string>();
-        public static string persistentDataPath => Path.Combine(StorageRoot, "Android", "data", "com.stuntbike", "files");
+        /// <summary>Four folders under the storage root, as on the phone, whose storage has its DCIM folder.</summary>
+        public static string persistentDataPath
+        {
+            get
+            {
+                var path = Path.Combine(StorageRoot, "Android", "data", "com.stuntbike", "files");
+                Directory.CreateDirectory(path);
+                Directory.CreateDirectory(Path.Combine(StorageRoot, "DCIM"));
+                return path;
+            }
+        }
         public static bool isPlaying => true;
         public static void OpenURL(string url) { OpenedUrls.Add(url); Debug.Log("OpenURL " + url); }
         public static void Quit() { EngineHost.QuitRequested = true; Debug.Log("Application.Quit"); }
