@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -60,5 +61,22 @@ public class EffectsTests : GameTest
         Assert.Equal(DepthTextureMode.Depth, cam.GetComponent<Camera>().depthTextureMode);
         Assert.Equal(Time.time, Shader.globals["unityTime"]);
         Assert.InRange(looker.transform.forward.z, 0.99f, 1.01f);
+    }
+}
+
+public class LinkTests : GameTest
+{
+    [Fact]
+    public void J26_game_links_open_their_addresses()
+    {
+        var gm = StartLevel(4);
+        gm.GameLinks("https://store.example/apps/details?id=com.example.cross");
+        gm.Privacy();
+        gm.FBPage();
+        gm.RateUsFunction();
+        Assert.Equal(new[] { "https://store.example/apps/details?id=com.example.cross", "http://www.studio.example/home/privacypolicy", "" },
+            Application.OpenedUrls.Take(3));
+        Assert.Contains("play.google.com", Application.OpenedUrls[3]);
+        Assert.Equal(1, PlayerPrefs.GetInt("RateusDone"));
     }
 }

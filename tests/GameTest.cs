@@ -63,6 +63,14 @@ public abstract class GameTest : IDisposable
     protected static void ReachFinish() => EngineHost.Trigger(Rider().gameObject, Level().Find("Finish").GetComponent<Collider>());
     protected static void Crash() => EngineHost.Collide(Rider().gameObject, Level().Find("Ground").GetComponent<Collider>());
 
+    /// <summary>A level prop: a new object with <typeparamref name="T"/>, set up as the level's scene sets it.</summary>
+    protected static T Prop<T>(Action<T> setup = null) where T : MonoBehaviour
+    {
+        T c = null;
+        EngineHost.Build(() => { c = new GameObject(typeof(T).Name).AddComponent<T>(); setup?.Invoke(c); });
+        return c;
+    }
+
     protected static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
     protected static GameObject Make(string name, string tag = "Untagged")
     {
