@@ -267,6 +267,28 @@ public class LevelTests : GameTest
         Assert.True(gm.LevelFailedPanel.activeSelf);
     }
 
+    [Fact]
+    public void Rider_contacts_own_bike_drums_and_breakables_do_not_crash()
+    {
+        var gm = StartLevel(7);
+        var rider = Rider().gameObject;
+        EngineHost.Collide(rider, Motorcycle_Controller.instance.frontWheel.GetComponent<Collider>());
+        var drum = Make("drum", "RollingDrums");
+        var drumSound = drum.AddComponent<AudioSource>();
+        EngineHost.Collide(rider, drum.AddComponent<BoxCollider>());
+        Assert.False(Motorcycle_Controller.crash);
+        Assert.True(drumSound.isPlaying && gm.HUDPanel.activeSelf);
+
+        var crate = Make("crate", "Breakable");
+        EngineHost.Collide(rider, crate.AddComponent<BoxCollider>());
+        Assert.True(Motorcycle_Controller.crash);
+        Assert.Equal(new Vector3(100, 0, 0), crate.GetComponent<Rigidbody>().velocity);
+        Run(4.9f);
+        Assert.True(crate != null);
+        Run(0.2f);
+        Assert.True(crate == null);
+    }
+
     static GameManager Retry(GameManager gm)
     {
         gm.Buttonsargs("Retry");

@@ -292,6 +292,19 @@ public class MenuTests : GameTest
     }
 
     [Fact]
+    public void Time_scale_0_holds_invokes_until_play_resumes()
+    {
+        var m = StartMenu(4.5f);
+        EngineHost.SendAll("OnApplicationFocus", false);
+        m.IncreaseQuality(1);
+        Run(2f);
+        Assert.NotEqual(3, QualitySettings.GetQualityLevel());
+        EngineHost.SendAll("OnApplicationFocus", true);
+        Run(0.6f);
+        Assert.Equal(3, QualitySettings.GetQualityLevel());
+    }
+
+    [Fact]
     public void J8_a_watched_video_adds_2000_coins()
     {
         var m = StartMenu(4.5f);
