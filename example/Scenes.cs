@@ -229,22 +229,22 @@ public static class Scenes
     {
         root.tag = "BikeTag";
         var mc = root.AddComponent<Motorcycle_Controller>();
-        Rigidbody Part(string name, float y, bool withCollider)
+        Rigidbody Part(string name, float y)
         {
             var g = Child(root, name);
             g.layer = LayerMask.NameToLayer("Motorcycle");
             g.transform.localPosition = new Vector3(0, y, 0);
-            if (withCollider) With<BoxCollider>(g).size = new Vector3(0.6f, 0.6f, 0.3f);
+            With<BoxCollider>(g).size = new Vector3(0.6f, 0.6f, 0.3f);
             return With<Rigidbody>(g);
         }
-        mc.body = Part("body", 0.8f, true);
+        mc.body = Part("body", 0.8f);
         mc.body.gameObject.tag = "Player";
         With<AudioSource>(mc.body.gameObject);
-        mc.frontFork = Part("frontFork", 0.6f, false);
-        mc.rearFork = Part("rearFork", 0.6f, false);
-        mc.frontWheel = Part("front wheel", 0.3f, true);
+        mc.frontFork = Part("frontFork", 0.6f);
+        mc.rearFork = Part("rearFork", 0.6f);
+        mc.frontWheel = Part("front wheel", 0.3f);
         mc.frontWheel.transform.localPosition = new Vector3(0.7f, 0.3f, 0);
-        mc.rearWheel = Part("rear wheel", 0.3f, true);
+        mc.rearWheel = Part("rear wheel", 0.3f);
         mc.rearWheel.transform.localPosition = new Vector3(-0.7f, 0.3f, 0);
         mc.frontWheel.gameObject.AddComponent<collide>();
         mc.rearWheel.gameObject.AddComponent<collide>();

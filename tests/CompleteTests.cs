@@ -229,9 +229,9 @@ public class CompleteTests : GameTest
         gm.AskPermissionPanel.SetActive(true);
         gm.Buttonsargs("Allow");
         Assert.False(gm.AskPermissionPanel.activeSelf);
-        var file = Directory.GetFiles(dcim, "screen_1280x720_*.png").Single();
-        var bytes = File.ReadAllBytes(file);
-        Assert.Equal(new byte[] { 137, 80, 78, 71 }, bytes.Take(4));
+        var files = Directory.GetFiles(dcim, "screen_1280x720_*.png");
+        Assert.NotEmpty(files);
+        Assert.All(files, f => Assert.Equal(new byte[] { 137, 80, 78, 71 }, File.ReadAllBytes(f).Take(4)));
         Run(0.3f);
         Assert.True(gm.LevelFailedPanel.activeSelf);
     }

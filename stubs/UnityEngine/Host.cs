@@ -367,6 +367,7 @@ namespace UnityEngine
             Time.Reset(); PlayerPrefs.DeleteAll(); Input.Reset(); Physics.Reset(); Application.Reset();
             AudioListener.pause = false; AudioListener.volume = 1f; QualitySettings.level = 0;
             RenderSettings.skybox = null;
+            Random.InitState(1);
             ActiveScene = default;
         }
     }
