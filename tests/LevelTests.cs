@@ -130,6 +130,12 @@ public class LevelTests : GameTest
         gm.select_a_control(0);
         Assert.True(gm.leftRightButton.activeSelf);
         Assert.False(gm.controlPanel.activeSelf);
+
+        gm.select_a_control(1);
+        Assert.True(mc.hips.targetPosition.x > 0);
+        EngineHost.Tilt(new Vector3(-0.5f, 0, 0));
+        Run(0.3f);
+        Assert.True(mc.hips.targetPosition.x < 0);
     }
 
     [Fact]

@@ -29,11 +29,9 @@ namespace UnityEngine
         static float fixedAccumulator;
 
         public static readonly List<(LogType type, string message)> Log = new List<(LogType, string)>();
-        public static bool Echo;
         public static event Action<string> SceneLoaded;
         public static bool QuitRequested;
         public static Scene ActiveScene;
-        public static int FrameCount => frame;
         internal static IEnumerable<GameObject> SceneObjects => sceneObjects.Where(g => !g.destroyed).ToList();
         public static IReadOnlyList<GameObject> Objects => SceneObjects.ToList();
 
@@ -162,11 +160,8 @@ namespace UnityEngine
                 op.progress = Math.Min(0.9f, op.progress + 0.3f);
                 if (op.progress >= 0.9f && op.allowSceneActivation) { loads.Remove(op); op.progress = 1f; op.isDone = true; pendingScene = (SceneEntry)op.target; }
             }
-            Time.unscaledDeltaTime = dt;
             Time.deltaTime = dt * Time.timeScale;
             Time.smoothDeltaTime = Time.deltaTime;
-            Time.realtimeSinceStartup += dt;
-            float fixedStart = Time.time;
             fixedAccumulator += Time.deltaTime;
             Time.time += Time.deltaTime;
             float frameDelta = Time.deltaTime;

@@ -16,7 +16,7 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public float fieldOfView = 60f, farClipPlane = 1000f, nearClipPlane = 0.3f;
+        public float fieldOfView = 60f, farClipPlane = 1000f;
         public RenderTexture targetTexture;
         public DepthTextureMode depthTextureMode;
         public static Camera main => EngineHost.SceneObjects
@@ -56,8 +56,6 @@ namespace UnityEngine
             this.width = width; this.height = height;
             pixels = new Color[width * height];
         }
-        public Color GetPixel(int x, int y) => pixels[y * width + x];
-        public void SetPixel(int x, int y, Color c) => pixels[y * width + x] = c;
         public void ReadPixels(Rect source, int destX, int destY)
         {
             var src = RenderTexture.active;
@@ -135,9 +133,7 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public Material material = new Material();
-        public Material sharedMaterial { get => material; set => material = value; }
     }
-    public class MeshRenderer : Renderer { }
 
     public static class RenderSettings
     {
@@ -152,13 +148,11 @@ namespace UnityEngine
         public static int GetQualityLevel() => level;
     }
 
-    public class AudioClip : Object { }
 
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
         public float volume = 1f, pitch = 1f;
-        public bool loop, mute, playOnAwake = true;
+        public bool loop;
         public bool isPlaying { get; private set; }
         bool paused;
         public void Play() { isPlaying = true; paused = false; }
@@ -181,7 +175,6 @@ namespace UnityEngine
         public void SetBool(string name, bool value) => bools[name] = value;
         public bool GetBool(string name) => bools.TryGetValue(name, out var v) && v;
         public void SetTrigger(string name) => Triggers.Add(name);
-        public void ResetTrigger(string name) => Triggers.Remove(name);
         public void Play(string stateName) => Triggers.Add(stateName);
     }
 

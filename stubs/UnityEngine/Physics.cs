@@ -73,14 +73,12 @@ namespace UnityEngine
         public Collider collider;
         public Vector3 point;
         public float distance;
-        public Transform transform => collider?.transform;
-        public Rigidbody rigidbody => collider?.attachedRigidbody;
     }
 
     public class Rigidbody : Component
     {
         public float mass = 1f, drag, angularDrag = 0.05f, maxAngularVelocity = 7f;
-        public bool useGravity = true, isKinematic, freezeRotation;
+        public bool useGravity = true, freezeRotation;
         public RigidbodyConstraints constraints;
         public Vector3 velocity, angularVelocity;
         public Vector3 position { get => transform.position; set => transform.position = value; }
@@ -112,7 +110,6 @@ namespace UnityEngine
         public bool enabled = true;
         public bool isTrigger;
         public PhysicMaterial material;
-        public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
     }
 
     public class BoxCollider : Collider
@@ -147,12 +144,8 @@ namespace UnityEngine
         public bool convex;
     }
 
-    public class Joint : Component
-    {
-        public Rigidbody connectedBody;
-    }
-    public class HingeJoint : Joint { }
-    public class ConfigurableJoint : Joint
+    public class HingeJoint : Component { }
+    public class ConfigurableJoint : Component
     {
         public Vector3 targetPosition;
     }
@@ -164,7 +157,5 @@ namespace UnityEngine
         public Collider collider { get; }
         public GameObject gameObject => collider.gameObject;
         public Transform transform => collider.transform;
-        public Rigidbody rigidbody => collider.attachedRigidbody;
-        public Vector3 relativeVelocity;
     }
 }

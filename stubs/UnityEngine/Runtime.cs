@@ -11,13 +11,12 @@ namespace UnityEngine
 {
     public static class Time
     {
-        public static float time, deltaTime, unscaledDeltaTime, smoothDeltaTime, realtimeSinceStartup;
+        public static float time, deltaTime, smoothDeltaTime;
         public static float fixedDeltaTime = 0.02f;
         public static float timeScale = 1f;
-        public static int frameCount => EngineHost.FrameCount;
         internal static void Reset()
         {
-            time = deltaTime = unscaledDeltaTime = smoothDeltaTime = realtimeSinceStartup = 0;
+            time = deltaTime = smoothDeltaTime = 0;
             fixedDeltaTime = 0.02f; timeScale = 1f;
         }
     }
@@ -58,10 +57,7 @@ namespace UnityEngine
         public static void SetInt(string key, int value) => values[key] = value;
         public static float GetFloat(string key, float defaultValue = 0f) => values.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
         public static void SetFloat(string key, float value) => values[key] = value;
-        public static string GetString(string key, string defaultValue = "") => values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
-        public static void SetString(string key, string value) => values[key] = value;
         public static bool HasKey(string key) => values.ContainsKey(key);
-        public static void DeleteKey(string key) => values.Remove(key);
         public static void DeleteAll() => values.Clear();
         public static void Save() { }
     }
@@ -82,7 +78,6 @@ namespace UnityEngine
                 return path;
             }
         }
-        public static bool isPlaying => true;
         public static void OpenURL(string url) { OpenedUrls.Add(url); Debug.Log("OpenURL " + url); }
         public static void Quit() { EngineHost.QuitRequested = true; Debug.Log("Application.Quit"); }
         internal static void Reset() => OpenedUrls.Clear();
@@ -95,7 +90,6 @@ namespace UnityEngine
         static void Add(LogType type, object message)
         {
             EngineHost.Log.Add((type, message?.ToString() ?? "Null"));
-            if (EngineHost.Echo) Console.WriteLine(type == LogType.Log ? $"{message}" : $"{type}: {message}");
         }
         public static void Log(object message) => Add(LogType.Log, message);
         public static void LogWarning(object message) => Add(LogType.Warning, message);
@@ -129,6 +123,5 @@ namespace UnityEngine.SceneManagement
         public static void LoadScene(int sceneBuildIndex) => EngineHost.RequestLoad(sceneBuildIndex, null);
         public static void LoadScene(string sceneName) => EngineHost.RequestLoad(-1, sceneName);
         public static AsyncOperation LoadSceneAsync(string sceneName) => EngineHost.RequestLoadAsync(-1, sceneName);
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => EngineHost.RequestLoadAsync(sceneBuildIndex, null);
     }
 }
