@@ -57,9 +57,7 @@ public class CompleteTests : GameTest
         Assert.EndsWith("00:35", gm.starTextNeededText.text);
         Assert.Equal(2400 + 2 * 150, PlayerPrefs.GetInt("Coins"));
 
-        gm.Buttonsargs("Retry");
-        Frame(); Frame(); Frame();
-        gm = GameManager.instance;
+        gm = Retry(gm);
         gm.isThrottledefine(true);
         EngineHost.Run(45f, 0.25f);
         ReachFinish();
@@ -164,12 +162,11 @@ public class CompleteTests : GameTest
         Run(0.2f);
         Assert.True(gm.LevelFailedPanel.activeSelf);
 
-        gm.Buttonsargs("Retry");
+        var retried = Retry(gm);
         Assert.Equal(1, PlayerPrefs.GetInt("restart5"));
-        Frame(); Frame(); Frame();
-        Assert.NotSame(gm, GameManager.instance);
+        Assert.NotSame(gm, retried);
 
-        gm = GameManager.instance;
+        gm = retried;
         gm.Buttonsargs("upgrade");
         Assert.True(gm.loading.activeSelf);
         Run(0.2f);
@@ -220,9 +217,7 @@ public class CompleteTests : GameTest
         var gm = StartLevel(7);
         Crash();
         Run(2.1f);
-        gm.Buttonsargs("Retry");
-        Frame(); Frame(); Frame();
-        gm = GameManager.instance;
+        gm = Retry(gm);
         Crash();
         Run(1.1f);
         gm.Buttonsargs("SaveSnap");

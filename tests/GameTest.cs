@@ -71,6 +71,16 @@ public abstract class GameTest : IDisposable
         return c;
     }
 
+    /// <summary>"Retry", then the frames until the reloaded level's bike has started.</summary>
+    protected static GameManager Retry(GameManager gm)
+    {
+        gm.Buttonsargs("Retry");
+        Frame();
+        Frame();
+        Frame();
+        return GameManager.instance;
+    }
+
     protected static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
     protected static GameObject Make(string name, string tag = "Untagged")
     {

@@ -295,15 +295,6 @@ public class LevelTests : GameTest
         Assert.True(crate == null);
     }
 
-    static GameManager Retry(GameManager gm)
-    {
-        gm.Buttonsargs("Retry");
-        Frame();
-        Frame();
-        Frame();
-        return GameManager.instance;
-    }
-
     [Fact]
     public void J16_revive_with_coins_or_a_video()
     {

@@ -32,8 +32,8 @@ namespace UnityEngine
         public static event Action<string> SceneLoaded;
         public static bool QuitRequested;
         public static Scene ActiveScene;
-        internal static IEnumerable<GameObject> SceneObjects => sceneObjects.Where(g => !g.destroyed).ToList();
-        public static IReadOnlyList<GameObject> Objects => SceneObjects.ToList();
+        internal static List<GameObject> SceneObjects => sceneObjects.Where(g => !g.destroyed).ToList();
+        public static IReadOnlyList<GameObject> Objects => SceneObjects;
 
         // ---- scenes and prefabs ----
         public static void AddScene(int buildIndex, string name, Action build)
@@ -116,7 +116,7 @@ namespace UnityEngine
             try
             {
                 var r = m.Invoke(target, actual);
-                if (r is IEnumerator e && m.ReturnType == typeof(IEnumerator) && name == "Start") target.StartCoroutine(e);
+                if (r is IEnumerator e && name == "Start") target.StartCoroutine(e);
                 return r;
             }
             catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException); }
