@@ -934,7 +934,7 @@ public class MainMenu : MonoBehaviour
             {
                 try
                 {
-                   
+                    quittt();
                 }
                 catch (Exception e)
                 {

@@ -425,6 +425,8 @@ public class MenuTests : GameTest
         m.buttonsargs("Dealbackbtn");
         Assert.False(m.DealPanel.activeSelf);
         m.buttonsargs("Yes");
+        Assert.True(EngineHost.QuitRequested);
+        EngineHost.QuitRequested = false;
 
         foreach (var link in new[] { "more", "rateus", "RateUs", "link" }) m.buttonsargs(link);
         m.Privacy();
