@@ -51,7 +51,7 @@ public static class Program
         float start = bike.transform.position.x;
         while (!BodyTrigger.finish && !EngineHost.QuitRequested)
         {
-            // The engine's solver would move the bike; here it rolls on at 12 m/s while the throttle is held.
+            // The engine's solver would move the bike; here it rolls on at 30 m/s while the throttle is held.
             bike.transform.position += Vector3.right * 30f * Time.deltaTime;
             float travelled = bike.transform.position.x - start;
             if (reached < 1 && travelled >= Scenes.CheckpointX[0])

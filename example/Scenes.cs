@@ -218,7 +218,7 @@ public static class Scenes
             finish.transform.localPosition = new Vector3(FinishX, 0, 0);
             With<BoxCollider>(finish).isTrigger = true;
             var ground = Child(root, "Ground");
-            ground.transform.localPosition = new Vector3(FinishX / 2, -1, 0);
+            ground.transform.localPosition = new Vector3(FinishX / 2, -0.5f, 0);
             With<BoxCollider>(ground).size = new Vector3(FinishX + 100, 1, 10);
         })).ToArray();
         bikePrefabs = Enumerable.Range(0, Bikes).Select(i => EngineHost.Prefab("Bike " + i, BuildBike)).ToArray();
@@ -248,6 +248,7 @@ public static class Scenes
         mc.rearWheel.transform.localPosition = new Vector3(-0.7f, 0.3f, 0);
         mc.frontWheel.gameObject.AddComponent<collide>();
         mc.rearWheel.gameObject.AddComponent<collide>();
+        mc.frontWheel.gameObject.tag = mc.rearWheel.gameObject.tag = "tyre";
         mc.dirt = With<ParticleSystem>(Child(root, "dirt"));
         mc.exhaust = With<ParticleSystem>(Child(root, "exhaust"));
 
@@ -291,6 +292,9 @@ public static class Scenes
         gm.levels = levelPrefabs;
         gm.playerBikessssss = bikePrefabs;
         gm.splash = splashPrefab;
+        gm.gamePlayeAudio = With<AudioSource>(Child(managerObject, "music"));
+        gm.gamePlayeAudio.loop = true;
+        gm.gamePlayeAudio.Play();
         gm.lvInsPoint = new GameObject("lvInsPoint");
         gm.playerbikepos = new GameObject("playerbikepos");
         for (int i = 0; i < Levels; i++) Child(gm.playerbikepos, "Start" + (i + 1));
@@ -307,8 +311,8 @@ public static class Scenes
 
         var flip = new GameObject("flip");
         With<Animator>(flip);
-        With<AudioSource>(Child(flip, "backFlip", false));
-        With<AudioSource>(Child(flip, "frontFlip", false));
+        gm.backFlip = With<AudioSource>(Child(flip, "backFlip", false)).gameObject;
+        gm.frontFlip = With<AudioSource>(Child(flip, "frontFlip", false)).gameObject;
 
         gm.HUDPanel = Child(canvas, "HUDPanel");
         var checkpoints = new[] { "checkpoint1", "checkpoint2", "checkpoint3", "checkpoint4", "checkpoint5" }

@@ -137,8 +137,9 @@ public class CompleteTests : GameTest
     public void J19_pause_and_the_level_buttons()
     {
         var gm = StartLevel(5);
+        Assert.True(gm.gamePlayeAudio.isPlaying);
         gm.Buttonsargs("Pause");
-        Assert.True(gm.LevelPausePanel.activeSelf && !gm.HUDPanel.activeSelf && AudioListener.pause);
+        Assert.True(gm.LevelPausePanel.activeSelf && !gm.HUDPanel.activeSelf && AudioListener.pause && !gm.gamePlayeAudio.isPlaying);
         Run(0.2f);
         Assert.Equal(0f, Time.timeScale);
         Assert.Contains(EngineHost.Errors, e => e.Contains("PauseDelay"));
@@ -255,7 +256,6 @@ public class CompleteTests : GameTest
         s.EnableDisableSound();
         Assert.False(AudioListener.pause);
         Assert.Equal(1f, AudioListener.volume);
-        gm.gamePlayeAudio.Play();
         s.EnableDisableMusic();
         Assert.False(gm.gamePlayeAudio.isPlaying);
         s.EnableDisableMusic();

@@ -72,6 +72,12 @@ public class LevelTests : GameTest
     {
         var gm = StartLevel(4);
         var mc = Motorcycle_Controller.instance;
+        Frame();
+        Assert.True(mc._is_front_wheel_on_ground && mc._is_rear_wheel_on_ground);
+        gm.playerBike.transform.position += Vector3.up * 10;
+        Frame();
+        Assert.False(mc._is_front_wheel_on_ground || mc._is_rear_wheel_on_ground);
+        gm.playerBike.transform.position -= Vector3.up * 10;
         EngineHost.Press(KeyCode.UpArrow);
         Run(0.1f);
         Assert.True(mc.rearWheel.angularVelocity.z < 0 && mc.frontWheel.angularVelocity.z < 0);
@@ -188,6 +194,8 @@ public class LevelTests : GameTest
 
         EngineHost.Trigger(CheckpointObject(4), ColliderTagged("tyre"));
         Assert.Equal(3, Checkpoint.lastCheckPoint);
+        Retry(gm);
+        Assert.NotEqual(Color.green, CheckpointObject(3).GetComponent<Checkpoint>().objectToChangeColor.material.color);
 
         GameManager.isRespawn = true;
         Checkpoint.lastCheckPoint = 2;

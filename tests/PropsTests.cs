@@ -146,7 +146,7 @@ public class PropsTests : GameTest
     {
         StartLevel(4);
         var rider = Rider();
-        var tyre = ColliderTagged("tyre");
+        var tyre = Motorcycle_Controller.instance.rearWheel.GetComponent<Collider>();
         var timed = Prop<Destroyer>(p => { p.isDestructable = true; p.DestroyAfter = 1f; });
         var kept = Prop<Destroyer>();
         var hidden = Make("hidden");

@@ -134,8 +134,12 @@ public class TutorialTests : GameTest
         Assert.True(gm.inAirTrainingLevelFour.activeSelf);
         Assert.Equal(0f, Time.timeScale);
 
-        gm.backFlip.SetActive(true);
-        gm.isLeftdefine(true);
+        var body = Motorcycle_Controller.instance.body.transform;
+        body.rotation = Quaternion.Euler(0, 0, 215);
+        Frame();
+        body.rotation = Quaternion.Euler(0, 0, 330);
+        Frame();
+        Frame();
         Assert.True(gm.inAirTrainingRightButtonLevelFour.activeSelf && Interactable(gm.rightButton) && !Interactable(gm.leftButton));
         Assert.False(TutorialInAirLevel3Enabled.isInAir);
         gm.isrightdefine(true);
@@ -143,7 +147,10 @@ public class TutorialTests : GameTest
         Assert.Equal(1f, Time.timeScale);
         gm.isrightdefine(false);
         Assert.True(gm.inAirTrainingRightButtonLevelFour.activeSelf);
-        gm.frontFlip.SetActive(true);
+        body.rotation = Quaternion.Euler(0, 0, 215);
+        Frame();
+        body.rotation = Quaternion.Euler(0, 0, 10);
+        Frame();
         gm.isrightdefine(true);
         Assert.True(Interactable(gm.leftButton) && Interactable(gm.jumpButton));
         Assert.Equal(1f, Time.timeScale);

@@ -119,6 +119,7 @@ namespace UnityEngine
     {
         public Color color = Color.white;
         public Vector2 mainTextureOffset;
+        internal Renderer owner;
         public Material() { }
         public Material(Material source) { color = source.color; mainTextureOffset = source.mainTextureOffset; }
     }
@@ -132,7 +133,13 @@ namespace UnityEngine
     public class Renderer : Component
     {
         public bool enabled = true;
-        public Material material = new Material();
+        public Material sharedMaterial = new Material();
+        /// <summary>This renderer's own copy of its material, made at first use; the shared one is left as it is.</summary>
+        public Material material
+        {
+            get { if (sharedMaterial.owner != this) sharedMaterial = new Material(sharedMaterial) { owner = this }; return sharedMaterial; }
+            set => sharedMaterial = value;
+        }
     }
 
     public static class RenderSettings

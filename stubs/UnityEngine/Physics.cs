@@ -1,7 +1,8 @@
 /*
  * Engine stand-in: physics with no solver. Rigidbodies keep their settings and velocities (forces
- * change the velocities), raycasts test enabled colliders' boxes, and contacts are messages that
- * the host sends (EngineHost.Trigger, EngineHost.Collide) where the engine would find them.
+ * change the velocities), raycasts test enabled colliders' boxes (not one the ray starts in), and
+ * contacts are messages that the host sends (EngineHost.Trigger, EngineHost.Collide) where the
+ * engine would find them.
  */
 using System.Collections.Generic;
 using System.Linq;
@@ -132,8 +133,8 @@ namespace UnityEngine
                 tmin = System.Math.Max(tmin, System.Math.Min(t1, t2));
                 tmax = System.Math.Min(tmax, System.Math.Max(t1, t2));
             }
-            if (tmax < 0 || tmin > tmax) return false;
-            distance = System.Math.Max(0, tmin);
+            if (tmin < 0 || tmin > tmax) return false;
+            distance = tmin;
             return true;
         }
     }
