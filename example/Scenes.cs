@@ -49,6 +49,14 @@ public static class Scenes
         With<Image>(g);
         return With<Button>(g);
     }
+    /// <summary>A scene's music: a looping source under <paramref name="parent"/>, playing from the load.</summary>
+    static AudioSource Music(GameObject parent)
+    {
+        var music = With<AudioSource>(Child(parent, "music"));
+        music.loop = true;
+        music.Play();
+        return music;
+    }
     static void Inactive(params GameObject[] objects)
     {
         foreach (var g in objects) g.SetActive(false);
@@ -159,9 +167,7 @@ public static class Scenes
         m.soundVolumeSlider = With<Slider>(Child(m.SettingPanel, "soundVolume"));
         m.musicVolumeSlider = With<Slider>(Child(m.SettingPanel, "musicVolume"));
         m.soundVolumeSlider.value = m.musicVolumeSlider.value = 1f;
-        m.mainmenumusic = With<AudioSource>(Child(menuObject, "music"));
-        m.mainmenumusic.loop = true;
-        m.mainmenumusic.Play();
+        m.mainmenumusic = Music(menuObject);
         Wire(m, canvas, new Dictionary<string, int>
         {
             ["enableSelectedController"] = 2, ["Mainmenu_obj"] = 2, ["button_tilt"] = 2, ["youtubeButton"] = 2, ["twitterButton"] = 2,
@@ -292,9 +298,7 @@ public static class Scenes
         gm.levels = levelPrefabs;
         gm.playerBikessssss = bikePrefabs;
         gm.splash = splashPrefab;
-        gm.gamePlayeAudio = With<AudioSource>(Child(managerObject, "music"));
-        gm.gamePlayeAudio.loop = true;
-        gm.gamePlayeAudio.Play();
+        gm.gamePlayeAudio = Music(managerObject);
         gm.lvInsPoint = new GameObject("lvInsPoint");
         gm.playerbikepos = new GameObject("playerbikepos");
         for (int i = 0; i < Levels; i++) Child(gm.playerbikepos, "Start" + (i + 1));

@@ -56,6 +56,15 @@ public abstract class GameTest : IDisposable
         return GameManager.instance;
     }
 
+    /// <summary>Turns the bike's body over the top (215°) and on to <paramref name="endAngle"/>, a frame each: a flip.</summary>
+    protected static void Flip(float endAngle)
+    {
+        var body = Motorcycle_Controller.instance.body.transform;
+        body.rotation = Quaternion.Euler(0, 0, 215);
+        Frame();
+        body.rotation = Quaternion.Euler(0, 0, endAngle);
+        Frame();
+    }
     protected static Collider Rider() => GameManager.instance.playerBike.GetComponentInChildren<BodyTrigger>().GetComponent<Collider>();
     protected static Transform Level() => GameObject.FindGameObjectWithTag("Complete").transform.parent;
     protected static GameObject CheckpointObject(int cp) => Level().GetChild(0).GetChild(cp - 1).gameObject;

@@ -115,17 +115,11 @@ public class LevelTests : GameTest
         Frame();
         Assert.Equal(100f, gm.playerDirection.value, 1);
 
-        mc.body.transform.rotation = Quaternion.Euler(0, 0, 215);
-        Frame();
-        mc.body.transform.rotation = Quaternion.Euler(0, 0, 330);
-        Frame();
+        Flip(330);
         Assert.Equal(1, gm.back_flips);
         Assert.True(mc.backFlip.activeSelf && !mc.frontFlip.activeSelf);
         Assert.Contains("play", GameObject.Find("flip").GetComponent<Animator>().Triggers);
-        mc.body.transform.rotation = Quaternion.Euler(0, 0, 215);
-        Frame();
-        mc.body.transform.rotation = Quaternion.Euler(0, 0, 10);
-        Frame();
+        Flip(10);
         Assert.Equal(1, gm.front_flips);
 
         Assert.True(gm.leftRightButton.activeSelf);

@@ -134,11 +134,7 @@ public class TutorialTests : GameTest
         Assert.True(gm.inAirTrainingLevelFour.activeSelf);
         Assert.Equal(0f, Time.timeScale);
 
-        var body = Motorcycle_Controller.instance.body.transform;
-        body.rotation = Quaternion.Euler(0, 0, 215);
-        Frame();
-        body.rotation = Quaternion.Euler(0, 0, 330);
-        Frame();
+        Flip(330);
         Frame();
         Assert.True(gm.inAirTrainingRightButtonLevelFour.activeSelf && Interactable(gm.rightButton) && !Interactable(gm.leftButton));
         Assert.False(TutorialInAirLevel3Enabled.isInAir);
@@ -147,10 +143,7 @@ public class TutorialTests : GameTest
         Assert.Equal(1f, Time.timeScale);
         gm.isrightdefine(false);
         Assert.True(gm.inAirTrainingRightButtonLevelFour.activeSelf);
-        body.rotation = Quaternion.Euler(0, 0, 215);
-        Frame();
-        body.rotation = Quaternion.Euler(0, 0, 10);
-        Frame();
+        Flip(10);
         gm.isrightdefine(true);
         Assert.True(Interactable(gm.leftButton) && Interactable(gm.jumpButton));
         Assert.Equal(1f, Time.timeScale);
