@@ -20,6 +20,8 @@ public static class Scenes
     /// <summary>Where the level's checkpoints and finish lie along x, from its start point.</summary>
     public static readonly float[] CheckpointX = { 100, 200, 300, 400, 500 };
     public const float FinishX = 650;
+    /// <summary>How far GameManager lifts level n above its insertion point (levels 9, 10 and 25).</summary>
+    public static Vector3 Lift(int level) => new Vector3(0, level == 9 ? 1 : level == 10 ? 5 : level == 25 ? 80 : 0, 0);
 
     public static void Register()
     {
@@ -208,6 +210,7 @@ public static class Scenes
         if (levelPrefabs != null && levelPrefabs.All(p => p)) return;
         levelPrefabs = Enumerable.Range(1, Levels).Select(n => EngineHost.Prefab("Level " + n, root =>
         {
+            root.transform.position = Lift(n);
             var group = Child(root, "Checkpoints");
             for (int i = 0; i < 5; i++)
             {
@@ -301,7 +304,7 @@ public static class Scenes
         gm.gamePlayeAudio = Music(managerObject);
         gm.lvInsPoint = new GameObject("lvInsPoint");
         gm.playerbikepos = new GameObject("playerbikepos");
-        for (int i = 0; i < Levels; i++) Child(gm.playerbikepos, "Start" + (i + 1));
+        for (int i = 0; i < Levels; i++) Child(gm.playerbikepos, "Start" + (i + 1)).transform.position = Lift(i + 1);
         gm.target_time_for_3_stars = Enumerable.Range(1, Levels).Select(i => 30f + i * 5).ToArray();
 
         var cameraRig = new GameObject("Main Camera") { tag = "MainCamera" };

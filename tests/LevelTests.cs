@@ -59,8 +59,12 @@ public class LevelTests : GameTest
         {
             gm = StartLevel(level);
             Assert.Equal(up, Level().position.y);
+            Frame();
+            Assert.True(Motorcycle_Controller.instance._is_front_wheel_on_ground && Motorcycle_Controller.instance._is_rear_wheel_on_ground);
         }
         Assert.Equal(45, gm.checkpoint1.value);
+        Assert.Equal(Scenes.CheckpointX[1], gm.checkpoint2.value, 3);
+        Assert.Equal(Scenes.FinishX, gm.playerDirection.maxValue, 3);
         StartLevel(9);
         Assert.Equal(new[] { 86f, 233f, 490f }, new[] { GameManager.instance.checkpoint1.value, GameManager.instance.checkpoint2.value, GameManager.instance.checkpoint3.value });
         StartLevel(29);
