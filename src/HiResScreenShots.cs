@@ -5,6 +5,7 @@ public class HiResScreenShots : MonoBehaviour {
     public Camera cam;
     public int resWidth = 1280;
     public int resHeight = 800;
+    Texture2D screenShot;
 
 
     void LateUpdate ()
@@ -13,7 +14,8 @@ public class HiResScreenShots : MonoBehaviour {
         {
             RenderTexture rt = new RenderTexture(resWidth, resHeight, 24);
             cam.targetTexture = rt;
-            Texture2D screenShot = new Texture2D(resWidth, resHeight, TextureFormat.RGB24, false);
+            if (screenShot != null) Destroy(screenShot);
+            screenShot = new Texture2D(resWidth, resHeight, TextureFormat.RGB24, false);
             cam.Render();
             RenderTexture.active = rt;
             screenShot.ReadPixels(new Rect(0, 0, resWidth, resHeight), 0, 0);

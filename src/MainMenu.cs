@@ -168,6 +168,7 @@ public class MainMenu : MonoBehaviour
             else
             {
                 musicTick.SetActive(false);
+                mainmenumusic.Pause();
             }
             totalStar.text = (tempstar + "/" + 72).ToString();
             totalStar1.text = (tempstar + "/" + 72).ToString();
@@ -1569,8 +1570,8 @@ public class MainMenu : MonoBehaviour
                 claimedTxt[0].text = "CLAIMED";
                 PlayerPrefs.SetInt("YouTubeClicked", 1);
                 Invoke("ClaimYouTubeReward", 0.4f);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 1000);
             }
-            PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 1000);
             SetText();
         }
         catch (Exception e)
@@ -1633,6 +1634,7 @@ public class MainMenu : MonoBehaviour
                 AudioListener.pause = true;
             }
             EnnableSounds();
+            if (!musiconoff) mainmenumusic.Pause();
             if (isTwitterSharing || isFacebookSharing)
             {
                 FinalTwitterTimer();

@@ -270,7 +270,7 @@ public class Motorcycle_Controller : MonoBehaviour
 				if (isAccelerometer && hips != null)
 				{
                     hips.targetPosition = Vector3.Lerp(hips.targetPosition, Input.acceleration.x > 0.25f ? leanForwardTargetPosition : Input.acceleration.x < -0.25f ? leanBackwardTargetPosition : leanNormalTargetPosition,
-                    (leanSpeed*Time.deltaTime*4)*Input.acceleration.x >= 0 ? Input.acceleration.x : -Input.acceleration.x); 
+                    (leanSpeed*Time.deltaTime*4)*(Input.acceleration.x >= 0 ? Input.acceleration.x : -Input.acceleration.x)); 
 				}
 				else
 				{
@@ -485,9 +485,9 @@ public class Motorcycle_Controller : MonoBehaviour
                 {
                     if (!_is_rear_wheel_on_ground && !left)
                     {
-                        if (body.transform.eulerAngles.z >= (265f - 360f))
+                        if (Mathf.DeltaAngle(0f, body.transform.eulerAngles.z) >= (265f - 360f))
                         {
-                            if (body.transform.eulerAngles.z < 0)
+                            if (Mathf.DeltaAngle(0f, body.transform.eulerAngles.z) < 0)
                             {
                                 body.AddTorque((new Vector3(0, 0, 1)) * groundedWeightFactor * 80f * Time.fixedDeltaTime);
                             }

@@ -16,7 +16,7 @@ public class ShakeOnTrigger : MonoBehaviour
     {
          _shakeInstance = CameraShaker.Instance.StartShake(2, 15, 2);
         _shakeInstance.StartFadeOut(0);
-        _shakeInstance.DeleteOnInactive = true;
+        _shakeInstance.DeleteOnInactive = false;
     }
     void OnTriggerEnter(Collider c)
     {

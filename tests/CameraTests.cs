@@ -32,6 +32,11 @@ public class CameraTests : GameTest
         Assert.NotEqual(Vector3.zero, cam.localPosition);
         Run(1.1f);
         Assert.Equal(Vector3.zero, cam.localPosition);
+        EngineHost.Trigger(zone.gameObject, Rider());
+        Run(1.2f);
+        Assert.NotEqual(Vector3.zero, cam.localPosition);
+        EngineHost.TriggerExit(zone.gameObject, Rider());
+        Run(3.1f);
 
         var tree = Make("tree");
         tree.transform.position = new Vector3(1000, 0, 0);
@@ -78,8 +83,11 @@ public class CameraTests : GameTest
         Run(30f);
         Assert.True(follow.childCamera.fieldOfView >= 60);
         EngineHost.Trigger(Trigger<ZoomInFieldOfViewDistance>(), rider);
-        Run(60f);
-        Assert.InRange(follow.childCamera.fieldOfView, 55f, 56f);
+        Run(10f);
+        Assert.InRange(follow.childCamera.fieldOfView, 50f, 55f);
+        EngineHost.Trigger(Trigger<ZoomOutFieldOfViewDistance>(), rider);
+        Run(30f);
+        Assert.True(follow.childCamera.fieldOfView >= 60);
 
         Crash();
         var look = target.parent.GetChild(target.parent.childCount - 1).GetChild(0);

@@ -138,6 +138,9 @@ public class LevelTests : GameTest
         gm.select_a_control(1);
         Assert.True(mc.hips.targetPosition.x > 0);
         EngineHost.Tilt(new Vector3(-0.5f, 0, 0));
+        var lean = mc.hips.targetPosition;
+        Frame();
+        Assert.Equal(Vector3.Lerp(lean, mc.leanBackwardTargetPosition, mc.leanSpeed * Time.deltaTime * 4 * 0.5f).x, mc.hips.targetPosition.x, 5);
         Run(0.3f);
         Assert.True(mc.hips.targetPosition.x < 0);
     }

@@ -289,6 +289,16 @@ public class MenuTests : GameTest
         Assert.Equal(1f, Time.timeScale);
         Run(0.6f);
         Assert.True(m.mainmenumusic.isPlaying);
+
+        m.buttonsargs("musicOnOff");
+        EngineHost.SendAll("OnApplicationFocus", false);
+        EngineHost.SendAll("OnApplicationFocus", true);
+        Run(0.6f);
+        Assert.False(m.mainmenumusic.isPlaying);
+        m = StartMenu(4.5f);
+        Assert.False(m.mainmenumusic.isPlaying || AudioListener.pause);
+        m.buttonsargs("musicOnOff");
+        Assert.True(m.mainmenumusic.isPlaying);
     }
 
     [Fact]
@@ -354,7 +364,7 @@ public class MenuTests : GameTest
         m.startTime -= TimeSpan.FromSeconds(6);
         EngineHost.SendAll("OnApplicationFocus", true);
         Run(0.6f);
-        Assert.Equal(3000, PlayerPrefs.GetInt("Coins"));
+        Assert.Equal(2000, PlayerPrefs.GetInt("Coins"));
         Assert.Equal(1, PlayerPrefs.GetInt("TwitterClicked"));
         Assert.True(m.ClaimTwitterReward.activeSelf);
         Assert.False(m.twitterButton[0].interactable);
@@ -363,7 +373,7 @@ public class MenuTests : GameTest
         EngineHost.SendAll("OnApplicationFocus", false);
         EngineHost.SendAll("OnApplicationFocus", true);
         Run(0.6f);
-        Assert.Equal(3000, PlayerPrefs.GetInt("Coins"));
+        Assert.Equal(2000, PlayerPrefs.GetInt("Coins"));
         Assert.True(m.noTwitterReward.activeSelf);
         Assert.True(m.noTwitterReward.transform.GetChild(0).GetChild(1).gameObject.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("FacebookClicked"));

@@ -1,6 +1,6 @@
 /*
  * Engine stand-in: physics with no solver. Rigidbodies keep their settings and velocities (forces
- * change the velocities), raycasts test enabled colliders' boxes (not one the ray starts in), and
+ * change the velocities, less the frozen rotation axes), raycasts test enabled colliders' boxes (not one the ray starts in), and
  * contacts are messages that the host sends (EngineHost.Trigger, EngineHost.Collide) where the
  * engine would find them.
  */
@@ -96,6 +96,9 @@ namespace UnityEngine
         {
             if (freezeRotation) return;
             angularVelocity += Change(torque, mode, mass);
+            if ((constraints & RigidbodyConstraints.FreezeRotationX) != 0) angularVelocity.x = 0;
+            if ((constraints & RigidbodyConstraints.FreezeRotationY) != 0) angularVelocity.y = 0;
+            if ((constraints & RigidbodyConstraints.FreezeRotationZ) != 0) angularVelocity.z = 0;
             if (angularVelocity.magnitude > maxAngularVelocity) angularVelocity = angularVelocity.normalized * maxAngularVelocity;
         }
     }
