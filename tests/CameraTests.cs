@@ -24,19 +24,17 @@ public class CameraTests : GameTest
         var zone = Prop<ShakeOnTrigger>();
         Run(0.5f);
         Assert.Equal(Vector3.zero, cam.localPosition);
-        EngineHost.Trigger(zone.gameObject, Rider());
-        Run(1.2f);
-        Assert.NotEqual(Vector3.zero, cam.localPosition);
-        EngineHost.TriggerExit(zone.gameObject, Rider());
-        Run(2f);
-        Assert.NotEqual(Vector3.zero, cam.localPosition);
-        Run(1.1f);
-        Assert.Equal(Vector3.zero, cam.localPosition);
-        EngineHost.Trigger(zone.gameObject, Rider());
-        Run(1.2f);
-        Assert.NotEqual(Vector3.zero, cam.localPosition);
-        EngineHost.TriggerExit(zone.gameObject, Rider());
-        Run(3.1f);
+        for (int entry = 0; entry < 2; entry++)
+        {
+            EngineHost.Trigger(zone.gameObject, Rider());
+            Run(1.2f);
+            Assert.NotEqual(Vector3.zero, cam.localPosition);
+            EngineHost.TriggerExit(zone.gameObject, Rider());
+            Run(2f);
+            Assert.NotEqual(Vector3.zero, cam.localPosition);
+            Run(1.1f);
+            Assert.Equal(Vector3.zero, cam.localPosition);
+        }
 
         var tree = Make("tree");
         tree.transform.position = new Vector3(1000, 0, 0);

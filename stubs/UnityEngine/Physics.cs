@@ -1,8 +1,8 @@
 /*
  * Engine stand-in: physics with no solver. Rigidbodies keep their settings and velocities (forces
- * change the velocities, less the frozen rotation axes), raycasts test enabled colliders' boxes (not one the ray starts in), and
- * contacts are messages that the host sends (EngineHost.Trigger, EngineHost.Collide) where the
- * engine would find them.
+ * change the velocities, less the frozen rotation axes), raycasts test enabled colliders' boxes
+ * (not one the ray starts in), and contacts are messages that the host sends (EngineHost.Trigger,
+ * EngineHost.Collide) where the engine would find them.
  */
 using System.Collections.Generic;
 using System.Linq;
