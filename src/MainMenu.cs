@@ -6,7 +6,7 @@ using UnityEngine.UI;
 public class MainMenu : MonoBehaviour
 {
     #region public_variables
-    private TimeSpan mainTIme = TimeSpan.FromSeconds(5);
+    private TimeSpan minimumTimeAway = TimeSpan.FromSeconds(5);
     public static bool musiconoff = true, soundonoff = true;
     public static bool isLaunch = true;
     public static MainMenu Instance;
@@ -211,7 +211,7 @@ public class MainMenu : MonoBehaviour
             Invoke("CrossAd",3.5f);
         }
         Instance = this;
-        mainTIme = TimeSpan.FromSeconds(5);
+        minimumTimeAway = TimeSpan.FromSeconds(5);
         if (PlayerPrefs.GetInt("weeklyReward", 0) == 0)
         {
             weeklyReward = false;
@@ -506,7 +506,7 @@ public class MainMenu : MonoBehaviour
         {
         }
     }
-    private void IfForceFullyPurchaseee()
+    private void LeaveForcedPurchase()
     {
         GameManager.isForceFullyPurchasing = false;
         mainmenucam2nd.GetComponent<Animator>().SetBool("isLaunch", true);
@@ -517,19 +517,19 @@ public class MainMenu : MonoBehaviour
 
         mainmenuPanel.GetComponent<Animator>().enabled = true;
         anim.enabled = true;
-        Invoke("Ivovvv", 1.5f);
-        Invoke("Ivovvv", 1.5f);
+        Invoke("EnableMenuAnimators", 1.5f);
+        Invoke("EnableMenuAnimators", 1.5f);
     }
-    private void BikeeePurchasePopUp()
+    private void ShowBikePurchasePopUp()
     {
         shopInAppPanel.SetActive(true);
         taptoPlay.enabled = false;
     }
-    private void Ridebtnon()
+    private void ShowRideButton()
     {
         Ridebtn.SetActive(true);
     }
-    private void Ivovvv()
+    private void EnableMenuAnimators()
     {
         mainmenuPanel.GetComponent<Animator>().enabled = true;
         anim.enabled = true;
@@ -627,11 +627,11 @@ public class MainMenu : MonoBehaviour
     }
     #endregion
     #region Increase Quality
-    public void IncreaseQuality(int qualtyCount)
+    public void IncreaseQuality(int count)
     {
         try
         {
-            qualityCount = qualtyCount;
+            qualityCount = count;
             PlayerPrefs.SetInt("qualityLevel", qualityCount);
             Invoke("GameQuality", 0.5f);
         }
@@ -670,7 +670,7 @@ public class MainMenu : MonoBehaviour
     {
         endTime = DateTime.Now;
         TimeSpan span = endTime - startTime;
-        if (span >= mainTIme)
+        if (span >= minimumTimeAway)
         {
             PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 1000);
             SetText();
@@ -711,7 +711,7 @@ public class MainMenu : MonoBehaviour
     }
     #endregion
 
-    private void quittt()
+    private void QuitGame()
     {
         try
         {
@@ -773,7 +773,7 @@ public class MainMenu : MonoBehaviour
                 garragePanel.SetActive(true);
                 mainmenuEnviornment.SetActive(false);
                 shopenviornment.SetActive(true);
-                Invoke("BikeeePurchasePopUp", 0.8f);
+                Invoke("ShowBikePurchasePopUp", 0.8f);
                 mainCamera.SetActive(true);
                 buttonsounds.Play();
 
@@ -782,9 +782,9 @@ public class MainMenu : MonoBehaviour
             if (PlayerPrefs.GetInt("Bike0") == 1 && PlayerPrefs.GetInt("Bike1") == 1 && PlayerPrefs.GetInt("Bike2") == 1 && PlayerPrefs.GetInt("Bike3") == 1)
             {
                 unlockAllBikeButton.SetActive(false);
-                if (IsInvoking("BikeeePurchasePopUp"))
+                if (IsInvoking("ShowBikePurchasePopUp"))
                 {
-                    CancelInvoke("BikeeePurchasePopUp");
+                    CancelInvoke("ShowBikePurchasePopUp");
                 }
             }
 
@@ -810,11 +810,11 @@ public class MainMenu : MonoBehaviour
             mainCamera.SetActive(false);
             PlayerPrefs.SetInt("BikeModels", bikeindex);
 
-            if (IsInvoking("BikeeePurchasePopUp"))
+            if (IsInvoking("ShowBikePurchasePopUp"))
             {
                 try
                 {
-                    CancelInvoke("BikeeePurchasePopUp");
+                    CancelInvoke("ShowBikePurchasePopUp");
                     shopInAppPanel.SetActive(false);
                 }
                 catch (Exception e)
@@ -935,7 +935,7 @@ public class MainMenu : MonoBehaviour
             {
                 try
                 {
-                    quittt();
+                    QuitGame();
                 }
                 catch (Exception e)
                 {
@@ -1073,7 +1073,7 @@ public class MainMenu : MonoBehaviour
                 garragePanel.SetActive(true);
                 mainmenuEnviornment.SetActive(false);
                 shopenviornment.SetActive(true);
-                Invoke("BikeeePurchasePopUp", 0.8f);
+                Invoke("ShowBikePurchasePopUp", 0.8f);
                 mainCamera.SetActive(true);
                 buttonsounds.Play();
             }
@@ -1223,7 +1223,7 @@ public class MainMenu : MonoBehaviour
                 PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - (bikeindex * 45000));
                 Buybtn.SetActive(false);
                 Ridebtn.SetActive(true);
-                Invoke("Ridebtnon", 0.25f);
+                Invoke("ShowRideButton", 0.25f);
                 PlayerPrefs.SetInt("Bike", bikeindex);
                 PlayerPrefs.SetInt("BikeModels", bikeindex);
                
@@ -1262,7 +1262,7 @@ public class MainMenu : MonoBehaviour
         else
         {
             noadtext.SetActive(true);
-            Invoke("enablenoad", 0.5f);
+            Invoke("HideNoAdText", 0.5f);
         }
         ASCSDKInterface.Instance.OnVideoCallBack = delegate (CallBackStatus status)
         {
@@ -1280,7 +1280,7 @@ public class MainMenu : MonoBehaviour
 
         };
     }
-    private void enablenoad()
+    private void HideNoAdText()
     {
         noadtext.SetActive(false);
     }
@@ -1292,8 +1292,8 @@ public class MainMenu : MonoBehaviour
 
     void AddCoins()
     {
-        int currentweaponcoins = 2000;
-        PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + currentweaponcoins);
+        int videoRewardCoins = 2000;
+        PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + videoRewardCoins);
 
 
         updateText();
@@ -1341,9 +1341,9 @@ public class MainMenu : MonoBehaviour
     }
     public void CloseDailyReward()
     {
-        Invoke("Closeit", 0.25f);
+        Invoke("CloseDailyRewardPanel", 0.25f);
     }
-    private void Closeit()
+    private void CloseDailyRewardPanel()
     {
         weeklyRewardPanel.SetActive(false);
         try
@@ -1779,7 +1779,7 @@ public class MainMenu : MonoBehaviour
             #region ForceFullPurchase
             if (GameManager.isForceFullyPurchasing)
             {
-                IfForceFullyPurchaseee();
+                LeaveForcedPurchase();
             }
             #endregion
             else if (!shopInAppPanel.activeSelf && !GameManager.isForceFullyPurchasing)
@@ -1790,11 +1790,11 @@ public class MainMenu : MonoBehaviour
                 mainmenuPanel.SetActive(true);
                 mainmenuEnviornment.SetActive(true);
             }
-            if (IsInvoking("BikeeePurchasePopUp"))
+            if (IsInvoking("ShowBikePurchasePopUp"))
             {
                 try
                 {
-                    CancelInvoke("BikeeePurchasePopUp");
+                    CancelInvoke("ShowBikePurchasePopUp");
                     shopInAppPanel.SetActive(false);
                 }
                 catch (Exception e)

@@ -24,9 +24,9 @@ public class ModeSelection : MonoBehaviour
         PlayerPrefs.SetInt("unLockAllLevelCounter",PlayerPrefs.GetInt("unLockAllLevelCounter")+10) ;
     }
 
-    public void Mode(int modeNumberr)
+    public void Mode(int number)
     {
-        modeNumber = modeNumberr;
+        modeNumber = number;
     }
 
     public void Selct()

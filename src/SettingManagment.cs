@@ -54,7 +54,7 @@ public class SettingManagment : MonoBehaviour
 	/// <summary>
 	/// The minimum time away from the game for a Facebook or Twitter visit to earn the reward.
 	/// </summary>
-	TimeSpan mainTIme= TimeSpan.FromSeconds(5);
+	TimeSpan minimumTimeAway= TimeSpan.FromSeconds(5);
 
 	// Use this for initialization
 	void Start ()
@@ -210,9 +210,9 @@ public class SettingManagment : MonoBehaviour
 	/// Saves the tier at once but applies it half a second later through GameQuality, which reads
 	/// the field rather than the argument.
 	/// </summary>
-	public void IncreaseQuality(int qualtyCount)
+	public void IncreaseQuality(int count)
 	{
-		qualityCount= qualtyCount;
+		qualityCount= count;
 		PlayerPrefs.SetInt("qualityLevel",qualityCount);
 
 
@@ -327,12 +327,12 @@ public class SettingManagment : MonoBehaviour
 		endTime =DateTime.Now;
 
 		// For example, a player who returns 7 seconds after the start has been away at least the 5
-		// seconds in mainTIme, so 1000 coins are added and the chosen platform is saved as
+		// seconds in minimumTimeAway, so 1000 coins are added and the chosen platform is saved as
 		// claimed. A return after 3 seconds shows the second reward panel instead.
 		TimeSpan time = endTime - startTime;
 
 
-		if (time >= mainTIme) {
+		if (time >= minimumTimeAway) {
 
 			PlayerPrefs.SetInt ("Coins", PlayerPrefs.GetInt ("Coins") + 1000);
 
