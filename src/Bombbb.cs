@@ -19,9 +19,9 @@ public class Bombbb : MonoBehaviour
     void TNTExploder()
     {
         Instantiate(explosion, tnt.transform.position + new Vector3(0, 0, 0), tnt.transform.rotation);
-        this.Invoke("Nesw", 0.25f);
+        this.Invoke("HideTnt", 0.25f);
     }
-    void Nesw()
+    void HideTnt()
     {
 
         tnt.gameObject.SetActive(false);

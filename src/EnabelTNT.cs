@@ -15,14 +15,14 @@ public class EnabelTNT : MonoBehaviour
         if (other.tag == "Player")
         {
             // This is scheduled first but runs after the spawn and hide below, on a later frame.
-            Invoke("HideFuntion", 0.05f);
+            Invoke("HideObject", 0.05f);
             Instantiate(explosion, tnt.transform.position, tnt.transform.rotation);
             tnt.SetActive(false);
 
         }
     }
 
-    void HideFuntion()
+    void HideObject()
     {
         objectToDes.SetActive(false);
     }

@@ -49,14 +49,14 @@ public class EnableSeeSaw : MonoBehaviour
 
     public void EnableSeeSawFunction()
     {
-        // NewFunn is found by its name, so renaming it breaks the delayed enable.
-        Invoke("NewFunn", 0.35f);
+        // ShowSeeSawObjects is found by its name, so renaming it breaks the delayed enable.
+        Invoke("ShowSeeSawObjects", 0.35f);
     }
 
     /// <summary>
     /// Mirrors Start with the values set to true, so the same three-entry rule applies.
     /// </summary>
-    private void NewFunn()
+    private void ShowSeeSawObjects()
     {
         try
         {

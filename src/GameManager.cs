@@ -256,10 +256,10 @@ public class GameManager : MonoBehaviour
             objects[i].SetActive(false);
         }
         objects[0].transform.parent.GetComponent<Animator>().enabled = false;
-        Invoke("tutttt", 2f);
+        Invoke("MarkRaceTutorialDone", 2f);
         RandomGameIcon();
     }
-    private void tutttt()
+    private void MarkRaceTutorialDone()
     {
         if (PlayerPrefs.GetInt("TutorialRace") == 1)
         {
@@ -603,7 +603,7 @@ public class GameManager : MonoBehaviour
         {
 
             rateUsPanelShow.SetActive(false);
-            Invoke("PlayS", 0.1f);
+            Invoke("PlayGoodJobSound", 0.1f);
             skipcount = 0;
             isFail = 0;
             playerBike.GetComponent<Motorcycle_Controller>().audioSource.Stop();
@@ -618,7 +618,7 @@ public class GameManager : MonoBehaviour
             StartCoroutine(complete_panel_coins_scenerio());
 
             Invoke("Completedelay", 0.7f);
-            Invoke("Cameraget", 0.1f);
+            Invoke("ShortenFarClip", 0.1f);
         }
         catch (System.Exception)
         {
@@ -633,7 +633,7 @@ public class GameManager : MonoBehaviour
         Motorcycle_Controller.instance.is_OverrideControls = false;
         if (!LevelCompletepanel.activeSelf && !LevelFailedPanel.activeSelf)
         {
-            Invoke("PlayS", 0.1f);
+            Invoke("PlayGoodJobSound", 0.1f);
             skipcount = 0;
             isFail = 0;
             print(PlayerPrefs.GetInt("Levels"));
@@ -653,7 +653,7 @@ public class GameManager : MonoBehaviour
                 StartCoroutine(complete_panel_coins_scenerio());
 
                 Invoke("Completedelay", 0.7f);
-                Invoke("Cameraget", 0.1f);
+                Invoke("ShortenFarClip", 0.1f);
             }
             else if (MainMenu.CurrentLevel % 3 == 0 && MainMenu.CurrentLevel <= 9 && PlayerPrefs.GetInt("RateusDone") == 1)
             {
@@ -733,7 +733,7 @@ public class GameManager : MonoBehaviour
         pauseButton.GetComponent<Button>().interactable = true;
     }
     #endregion
-    void PlayS()
+    void PlayGoodJobSound()
     {
         GoodJobSound.Play();
     }
@@ -1254,7 +1254,7 @@ public class GameManager : MonoBehaviour
             {
                 playerBike.GetComponent<Motorcycle_Controller>().audioSource.Stop();
             }
-            Invoke("gameHault", 0.1f);
+            Invoke("HaltGame", 0.1f);
             Invoke("PauseDelay", 0.7f);
         }
         else if (btnName == "Resume")
@@ -1613,7 +1613,7 @@ public class GameManager : MonoBehaviour
     public void BuyRemoveAdPanal()
     {
     }
-    void gameHault()
+    void HaltGame()
     {
         isPause++;
 
@@ -1642,7 +1642,7 @@ public class GameManager : MonoBehaviour
         }
         Motorcycle_Controller.instance.OnFailAndCompleteHideExaust();
     }
-    void Cameraget()
+    void ShortenFarClip()
     {
         cam.farClipPlane = 25;
     }
@@ -1725,13 +1725,13 @@ public class GameManager : MonoBehaviour
             playerBike.GetComponent<Motorcycle_Controller>().audioSource.Stop();
             mainCamera.GetComponent<SmoothFollow>().enabled = false;
             Invoke("ShowSnap", 0.5f);
-            Invoke("HideSnappp", 2.5f);
+            Invoke("HideSnap", 2.5f);
         }
         catch (System.Exception)
         {
         }
     }
-    void HideSnappp()
+    void HideSnap()
     {
         Invoke("levelFailed", 0.1f);
         Invoke("FailLargeBanner", 0.1f);

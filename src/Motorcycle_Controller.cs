@@ -58,7 +58,7 @@ public class Motorcycle_Controller : MonoBehaviour
     public bool _is_front_wheel_on_ground = false;
 
 	public float boost = 1f;
-	float wheeeleeee = 0f;
+	float wheelieTorque = 0f;
 
 	public Animator mainCameraForSpeed;
 
@@ -503,45 +503,45 @@ public class Motorcycle_Controller : MonoBehaviour
                                 {
                                     if (body.transform.eulerAngles.z >= (0))
                                     {
-                                        wheeeleeee = Mathf.Lerp(wheeeleeee, 80f, Time.fixedDeltaTime * 2f);
-                                        body.AddTorque((new Vector3(0, 0, 1)) * -(groundedWeightFactor) * wheeeleeee * (!accelerate ? 1 : 1.1f) * Time.fixedDeltaTime);
+                                        wheelieTorque = Mathf.Lerp(wheelieTorque, 80f, Time.fixedDeltaTime * 2f);
+                                        body.AddTorque((new Vector3(0, 0, 1)) * -(groundedWeightFactor) * wheelieTorque * (!accelerate ? 1 : 1.1f) * Time.fixedDeltaTime);
                                     }
                                 }
                                 else if (body.transform.eulerAngles.z < 30)
                                 {
                                     if (body.transform.eulerAngles.z >= (15))
                                     {
-                                        wheeeleeee = Mathf.Lerp(wheeeleeee, 80f, Time.fixedDeltaTime * 3);
-                                        body.AddTorque((new Vector3(0, 0, 1)) * -(groundedWeightFactor) * wheeeleeee * (!accelerate ? 1 : 1.2f) * (Time.fixedDeltaTime));
+                                        wheelieTorque = Mathf.Lerp(wheelieTorque, 80f, Time.fixedDeltaTime * 3);
+                                        body.AddTorque((new Vector3(0, 0, 1)) * -(groundedWeightFactor) * wheelieTorque * (!accelerate ? 1 : 1.2f) * (Time.fixedDeltaTime));
                                     }
                                 }
                                 else if (body.transform.eulerAngles.z < 55)
                                 {
                                     if (body.transform.eulerAngles.z >= (30))
                                     {
-                                        wheeeleeee = Mathf.Lerp(wheeeleeee, 10f, Time.fixedDeltaTime * 4);
-                                        body.AddTorque((new Vector3(0, 0, 1)) * -(groundedWeightFactor) * wheeeleeee * (!accelerate ? 1 : 1.35f) * Time.fixedDeltaTime);
+                                        wheelieTorque = Mathf.Lerp(wheelieTorque, 10f, Time.fixedDeltaTime * 4);
+                                        body.AddTorque((new Vector3(0, 0, 1)) * -(groundedWeightFactor) * wheelieTorque * (!accelerate ? 1 : 1.35f) * Time.fixedDeltaTime);
                                     }
                                 }
                                 else if (body.transform.eulerAngles.z < 85)
                                 {
                                     if (body.transform.eulerAngles.z >= (55))
                                     {
-                                        wheeeleeee = Mathf.Lerp(wheeeleeee, 90f, Time.fixedDeltaTime * 5.1f);
-                                        body.AddTorque((new Vector3(0, 0, 1)) * -(groundedWeightFactor) * wheeeleeee * (!accelerate ? 1 : 1.5f) * (Time.fixedDeltaTime));
+                                        wheelieTorque = Mathf.Lerp(wheelieTorque, 90f, Time.fixedDeltaTime * 5.1f);
+                                        body.AddTorque((new Vector3(0, 0, 1)) * -(groundedWeightFactor) * wheelieTorque * (!accelerate ? 1 : 1.5f) * (Time.fixedDeltaTime));
                                     }
                                 }
                                 else if (body.transform.eulerAngles.z <= 117)
                                 {
                                     if (body.transform.eulerAngles.z >= (85))
                                     {
-                                        wheeeleeee = Mathf.Lerp(wheeeleeee, 100f, Time.fixedDeltaTime * 4.9f);
-                                        body.AddTorque((new Vector3(0, 0, 1)) * -(groundedWeightFactor) * wheeeleeee * (!accelerate ? 1 : 2.0f) * (Time.fixedDeltaTime));
+                                        wheelieTorque = Mathf.Lerp(wheelieTorque, 100f, Time.fixedDeltaTime * 4.9f);
+                                        body.AddTorque((new Vector3(0, 0, 1)) * -(groundedWeightFactor) * wheelieTorque * (!accelerate ? 1 : 2.0f) * (Time.fixedDeltaTime));
                                     }
                                 }
                             }
                         }
-                        else { wheeeleeee = Mathf.Lerp(wheeeleeee, 0f, Time.fixedDeltaTime); }
+                        else { wheelieTorque = Mathf.Lerp(wheelieTorque, 0f, Time.fixedDeltaTime); }
                     }
                 }
             }

@@ -27,7 +27,7 @@ public class SmoothFollow : MonoBehaviour
     {
         ins = this;
 
-        Invoke("cam", 0.5f);
+        Invoke("DisableCamera", 0.5f);
     }
 
     public void ChangeCameraAngleTop()
@@ -53,31 +53,31 @@ public class SmoothFollow : MonoBehaviour
     }
 
     /// <summary>
-    /// Queues nineteen separate zooomOutdissss calls over 1.4 seconds, so distance grows by 0.1 +
+    /// Queues nineteen separate StepDistanceOut calls over 1.4 seconds, so distance grows by 0.1 +
     /// 19 × 0.11 = 2.19 in all and height ends at 3.
     /// </summary>
     public void camerasssDisOut()
     {
         distance += 0.1f;
-        Invoke("zooomOutdissss", 0f);
-        Invoke("zooomOutdissss", 0.1f);
-        Invoke("zooomOutdissss", 0.2f);
-        Invoke("zooomOutdissss", 0.25f);
-        Invoke("zooomOutdissss", 0.3f);
-        Invoke("zooomOutdissss", 0.35f);
-        Invoke("zooomOutdissss", 0.4f);
-        Invoke("zooomOutdissss", 0.5f);
-        Invoke("zooomOutdissss", 0.55f);
-        Invoke("zooomOutdissss", 0.6f);
-        Invoke("zooomOutdissss", 0.7f);
-        Invoke("zooomOutdissss", 0.75f);
-        Invoke("zooomOutdissss", 0.8f);
-        Invoke("zooomOutdissss", 0.9f);
-        Invoke("zooomOutdissss", 1f);
-        Invoke("zooomOutdissss", 1.1f);
-        Invoke("zooomOutdissss", 1.2f);
-        Invoke("zooomOutdissss", 1.3f);
-        Invoke("zooomOutdissss", 1.4f);
+        Invoke("StepDistanceOut", 0f);
+        Invoke("StepDistanceOut", 0.1f);
+        Invoke("StepDistanceOut", 0.2f);
+        Invoke("StepDistanceOut", 0.25f);
+        Invoke("StepDistanceOut", 0.3f);
+        Invoke("StepDistanceOut", 0.35f);
+        Invoke("StepDistanceOut", 0.4f);
+        Invoke("StepDistanceOut", 0.5f);
+        Invoke("StepDistanceOut", 0.55f);
+        Invoke("StepDistanceOut", 0.6f);
+        Invoke("StepDistanceOut", 0.7f);
+        Invoke("StepDistanceOut", 0.75f);
+        Invoke("StepDistanceOut", 0.8f);
+        Invoke("StepDistanceOut", 0.9f);
+        Invoke("StepDistanceOut", 1f);
+        Invoke("StepDistanceOut", 1.1f);
+        Invoke("StepDistanceOut", 1.2f);
+        Invoke("StepDistanceOut", 1.3f);
+        Invoke("StepDistanceOut", 1.4f);
     }
     public IEnumerator camerasssZoomIN()
     {
@@ -89,12 +89,12 @@ public class SmoothFollow : MonoBehaviour
         }
     }
 
-    void zooomOutdissss()
+    void StepDistanceOut()
     {
         distance += 0.11f;
         height = 3f;
     }
-    void zooomdissss()
+    void StepDistanceIn()
     {
             distance -= 0.11f;
             height = 4f;
@@ -106,25 +106,25 @@ public class SmoothFollow : MonoBehaviour
     /// </summary>
     public void camerasssDisIN()
     {
-        Invoke("zooomdissss", 0f);
-        Invoke("zooomdissss", 0.1f);
-        Invoke("zooomdissss", 0.2f);
-        Invoke("zooomdissss", 0.25f);
-        Invoke("zooomdissss", 0.3f);
-        Invoke("zooomdissss", 0.35f);
-        Invoke("zooomdissss", 0.4f);
-        Invoke("zooomdissss", 0.5f);
-        Invoke("zooomdissss", 0.55f);
-        Invoke("zooomdissss", 0.6f);
-        Invoke("zooomdissss", 0.7f);
-        Invoke("zooomdissss", 0.75f);
-        Invoke("zooomdissss", 0.8f);
-        Invoke("zooomdissss", 0.9f);
-        Invoke("zooomdissss", 1f);
-        Invoke("zooomdissss", 1.1f);
-        Invoke("zooomdissss", 1.2f);
-        Invoke("zooomdissss", 1.3f);
-        Invoke("zooomdissss", 1.4f);
+        Invoke("StepDistanceIn", 0f);
+        Invoke("StepDistanceIn", 0.1f);
+        Invoke("StepDistanceIn", 0.2f);
+        Invoke("StepDistanceIn", 0.25f);
+        Invoke("StepDistanceIn", 0.3f);
+        Invoke("StepDistanceIn", 0.35f);
+        Invoke("StepDistanceIn", 0.4f);
+        Invoke("StepDistanceIn", 0.5f);
+        Invoke("StepDistanceIn", 0.55f);
+        Invoke("StepDistanceIn", 0.6f);
+        Invoke("StepDistanceIn", 0.7f);
+        Invoke("StepDistanceIn", 0.75f);
+        Invoke("StepDistanceIn", 0.8f);
+        Invoke("StepDistanceIn", 0.9f);
+        Invoke("StepDistanceIn", 1f);
+        Invoke("StepDistanceIn", 1.1f);
+        Invoke("StepDistanceIn", 1.2f);
+        Invoke("StepDistanceIn", 1.3f);
+        Invoke("StepDistanceIn", 1.4f);
     }
     /// <summary>
     /// Every tenth of a second, closes a smoothDeltaTime fraction of the gap to 65 and stops once
@@ -210,7 +210,7 @@ public class SmoothFollow : MonoBehaviour
     /// <summary>
     /// Disables only the Camera on this object, so LateUpdate keeps moving the transform.
     /// </summary>
-    void cam()
+    void DisableCamera()
     {
         GetComponent<Camera>().enabled = false;
     }

@@ -44,14 +44,14 @@ public class collide : MonoBehaviour {
         }
     }
 
-	IEnumerator InvokerFunction(GameObject gam)
+	IEnumerator ReenablePunchPad(GameObject punchPad)
 	{
 		yield return new WaitForSeconds (1.5f);
 		// Runs 1.5 seconds after a punch launch: stops the second sibling's animation and
 		// re-enables the pad's collider so it can launch again.
-		gam.transform.parent.GetChild (1).GetComponent<Animator>().enabled = false;
-		gam.GetComponent<Collider> ().enabled = true;
-		StopCoroutine ("InvokerFunction");
+		punchPad.transform.parent.GetChild (1).GetComponent<Animator>().enabled = false;
+		punchPad.GetComponent<Collider> ().enabled = true;
+		StopCoroutine ("ReenablePunchPad");
 	}
 	void OnCollisionEnter(Collision obj)
 	{
@@ -81,10 +81,10 @@ public class collide : MonoBehaviour {
 				// Any other level uses 65 × 270 = 17550 upward only.
 				GetComponentInParent<Motorcycle_Controller> ().body.AddForce (65 * 270 * Vector3.up, ForceMode.Acceleration);
 			}
-			// The pad's collider stays off until InvokerFunction turns it back on, so one contact
+			// The pad's collider stays off until ReenablePunchPad turns it back on, so one contact
 			// gives one launch.
 			obj.collider.enabled = false;
-			StartCoroutine (InvokerFunction(obj.gameObject));
+			StartCoroutine (ReenablePunchPad(obj.gameObject));
 		}
 		if (obj.gameObject.tag == "jumpingBall") 
 		{
