@@ -28,16 +28,15 @@ public class LoadSence : MonoBehaviour {
         _async.allowSceneActivation = false;
         while (_async.progress < 0.9f)
         {
-            int tmp = (int)(_async.progress * 100);
-            while (_currProgress < tmp)
+            int targetProgress = (int)(_async.progress * 100);
+            while (_currProgress < targetProgress)
             {
                 _currProgress += 1;
                 yield return new WaitForEndOfFrame();
             }
             yield return new WaitForEndOfFrame();
         }
-        int tmp1 = 100;
-        while (_currProgress < tmp1)
+        while (_currProgress < 100)
         {
             _currProgress += 1;
             yield return new WaitForEndOfFrame();
