@@ -7,7 +7,7 @@ public class CameraTests : GameTest
     static Transform ShakenCamera() => CameraShaker.Instance.transform;
 
     [Fact]
-    public void J23_camera_shakes_on_a_key_a_trigger_and_by_distance()
+    public void camera_shakes_on_a_key_a_trigger_and_by_distance()
     {
         StartLevel(4);
         var cam = ShakenCamera();

@@ -15,7 +15,7 @@ public class CompleteTests : GameTest
     }
 
     [Fact]
-    public void J17_finishing_counts_coins_flips_and_stars()
+    public void finishing_counts_coins_flips_and_stars()
     {
         var gm = StartLevel(4);
         gm.front_flips = 2;
@@ -104,7 +104,7 @@ public class CompleteTests : GameTest
     }
 
     [Fact]
-    public void J18_double_coins_and_skip_with_a_watched_video()
+    public void double_coins_and_skip_with_a_watched_video()
     {
         var gm = Finish(1);
         int coins = PlayerPrefs.GetInt("Coins");
@@ -134,7 +134,7 @@ public class CompleteTests : GameTest
     }
 
     [Fact]
-    public void J19_pause_and_the_level_buttons()
+    public void pause_and_the_level_buttons()
     {
         var gm = StartLevel(5);
         Assert.True(gm.gamePlayeAudio.isPlaying);
@@ -195,7 +195,7 @@ public class CompleteTests : GameTest
     }
 
     [Fact]
-    public void J25_pictures_from_the_camera_and_the_saved_fail_snapshot()
+    public void pictures_from_the_camera_and_the_saved_fail_snapshot()
     {
         GameObject screen = null;
         EngineHost.Build(() =>
@@ -233,7 +233,7 @@ public class CompleteTests : GameTest
     }
 
     [Fact]
-    public void J20_settings_in_the_game()
+    public void settings_in_the_game()
     {
         PlayerPrefs.SetInt("control", 1);
         PlayerPrefs.SetInt("qualityLevel", 2);

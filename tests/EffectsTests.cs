@@ -7,7 +7,7 @@ using Xunit;
 public class EffectsTests : GameTest
 {
     [Fact]
-    public void J24_effects_move_spin_scroll_and_clean_up()
+    public void effects_move_spin_scroll_and_clean_up()
     {
         GameObject spinner = null, empty = null, dir = null, mover = null, orbit = null, center = null, fx = null, scroller = null, cam = null, looker = null;
         EngineHost.Build(() =>
@@ -67,7 +67,7 @@ public class EffectsTests : GameTest
 public class LinkTests : GameTest
 {
     [Fact]
-    public void J26_game_links_open_their_addresses()
+    public void game_links_open_their_addresses()
     {
         var gm = StartLevel(4);
         gm.GameLinks("https://store.example/apps/details?id=com.example.cross");

@@ -8,7 +8,7 @@ public class LevelTests : GameTest
     static bool Green(Slider marker) => marker.transform.GetChild(2).GetChild(0).GetComponent<Image>().color == Color.green;
 
     [Fact]
-    public void J12_level_start_places_the_level_and_the_bike()
+    public void level_start_places_the_level_and_the_bike()
     {
         var gm = StartLevel(1);
         var level = Level();
@@ -72,7 +72,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J13_riding_with_keys_and_buttons()
+    public void riding_with_keys_and_buttons()
     {
         var gm = StartLevel(4);
         var mc = Motorcycle_Controller.instance;
@@ -182,7 +182,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J14_checkpoint_sets_the_respawn_point_and_greens_the_markers()
+    public void checkpoint_sets_the_respawn_point_and_greens_the_markers()
     {
         var gm = StartLevel(6);
         ReachCheckpoint(3);
@@ -207,7 +207,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J15_a_crash_takes_control_away_and_fails_the_level()
+    public void a_crash_takes_control_away_and_fails_the_level()
     {
         var gm = StartLevel(7);
         var mc = Motorcycle_Controller.instance;
@@ -305,7 +305,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J16_revive_with_coins_or_a_video()
+    public void revive_with_coins_or_a_video()
     {
         PlayerPrefs.SetInt("Coins", 10000);
         var gm = StartLevel(3);

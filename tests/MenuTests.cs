@@ -7,7 +7,7 @@ using Xunit;
 public class MenuTests : GameTest
 {
     [Fact]
-    public void J1_splash_loads_the_menu_when_storage_is_permitted_and_asks_otherwise()
+    public void splash_loads_the_menu_when_storage_is_permitted_and_asks_otherwise()
     {
         UniAndroidPermission.StorageGranted = true;
         EngineHost.LoadScene(1);
@@ -25,7 +25,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J2_loaders_start_the_splash_and_fill_the_bar_to_the_next_level()
+    public void loaders_start_the_splash_and_fill_the_bar_to_the_next_level()
     {
         Time.timeScale = 0.5f;
         EngineHost.LoadScene(0);
@@ -51,7 +51,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J3_menu_start_restores_the_saved_state()
+    public void menu_start_restores_the_saved_state()
     {
         PlayerPrefs.SetInt("Coins", 5000);
         PlayerPrefs.SetInt("BikeModels", 2);
@@ -99,7 +99,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J4_garage_cycles_buys_and_selects_a_bike()
+    public void garage_cycles_buys_and_selects_a_bike()
     {
         PlayerPrefs.SetInt("Coins", 50000);
         var m = StartMenu(4.5f);
@@ -165,7 +165,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J5_mode_and_level_selection()
+    public void mode_and_level_selection()
     {
         PlayerPrefs.SetInt("Levels", 18);
         var m = StartMenu(4.5f);
@@ -193,7 +193,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J6_level_selection_loads_the_game_scene()
+    public void level_selection_loads_the_game_scene()
     {
         var m = StartMenu(0.5f);
         Find<LevelSelection>().levNumberrr(5);
@@ -240,7 +240,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J7_menu_settings()
+    public void menu_settings()
     {
         var m = StartMenu(4.5f);
         m.buttonsargs("SoundOnOff");
@@ -315,7 +315,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J8_a_watched_video_adds_2000_coins()
+    public void a_watched_video_adds_2000_coins()
     {
         var m = StartMenu(4.5f);
         ASCSDKInterface.Instance.VideoLoaded = true;
@@ -345,7 +345,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J9_social_rewards_pay_once_and_only_after_time_away()
+    public void social_rewards_pay_once_and_only_after_time_away()
     {
         var m = StartMenu(4.5f);
         m.subsribe();
@@ -381,7 +381,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J10_claiming_a_day_adds_its_reward()
+    public void claiming_a_day_adds_its_reward()
     {
         var m = StartMenu(4.1f);
         Assert.True(m.weeklyRewardPanel.activeSelf);
@@ -398,7 +398,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J11_back_goes_through_the_panels_and_exit_quits()
+    public void back_goes_through_the_panels_and_exit_quits()
     {
         var m = StartMenu(4.5f);
         m.weeklyRewardPanel.SetActive(false);

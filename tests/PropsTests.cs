@@ -9,7 +9,7 @@ public class PropsTests : GameTest
     static void Enter(MonoBehaviour prop, Collider other) => EngineHost.Trigger(prop.gameObject, other);
 
     [Fact]
-    public void J22_level_props_react_to_the_rider()
+    public void level_props_react_to_the_rider()
     {
         var gm = StartLevel(11);
         var mc = Motorcycle_Controller.instance;

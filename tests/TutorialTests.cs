@@ -8,7 +8,7 @@ public class TutorialTests : GameTest
     static string Caption(GameManager gm) => gm.tutorialScreen.transform.GetChild(0).GetChild(0).GetComponent<Text>().text;
 
     [Fact]
-    public void J21_tutorial_steps_and_the_race_tutorial_on_level_2()
+    public void tutorial_steps_and_the_race_tutorial_on_level_2()
     {
         var gm = StartLevel(2);
         var hint = gm.tutorialScreen.transform.GetChild(1).GetComponent<Animator>();
