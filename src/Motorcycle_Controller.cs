@@ -485,9 +485,10 @@ public class Motorcycle_Controller : MonoBehaviour
                 {
                     if (!_is_rear_wheel_on_ground && !left)
                     {
-                        if (Mathf.DeltaAngle(0f, body.transform.eulerAngles.z) >= (265f - 360f))
+                        float signedTilt = Mathf.DeltaAngle(0f, body.transform.eulerAngles.z);
+                        if (signedTilt >= (265f - 360f))
                         {
-                            if (Mathf.DeltaAngle(0f, body.transform.eulerAngles.z) < 0)
+                            if (signedTilt < 0)
                             {
                                 body.AddTorque((new Vector3(0, 0, 1)) * groundedWeightFactor * 80f * Time.fixedDeltaTime);
                             }
